@@ -58,8 +58,7 @@ namespace Telerik.OpenAccess
                     if (assembly.GetName().Name == reference.GetAttribute("assemblyname"))
                     {
                         Configuration file = ConfigurationManager.OpenExeConfiguration(assembly.Location);
-                        if (file.ConnectionStrings.ConnectionStrings[connectionId] != null)
-                            return Create(connectionId, file.ConnectionStrings.ConnectionStrings);
+                        return Create(connectionId, file.ConnectionStrings.ConnectionStrings);
                     }
                 }
             }
