@@ -57,10 +57,7 @@ namespace OpenAccessProvider
         /// </summary>
         public static Telerik.OpenAccess.IObjectScope GetNewObjectScope()
         {
-			Telerik.OpenAccess.Database database = Database();
-			Telerik.OpenAccess.IObjectScope objectScope = database.GetObjectScope();
-			
-			return objectScope;
+			return Database().GetObjectScope();
 		}
 	}
 }
